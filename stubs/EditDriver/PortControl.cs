@@ -1,5 +1,6 @@
 // Stand-in for the editor's driver SDK, which is not here: the editor's serial port panel.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace BradeVel.BaseClasses.EditDriver
@@ -28,6 +29,7 @@ namespace BradeVel.BaseClasses.EditDriver
 
 		public PortControl()
 		{
+			Size = new Size(210, 148);
 			for (int i = 0; i < m_arrKeys.Length; i++)
 			{
 				Label lbTitle = new Label();
