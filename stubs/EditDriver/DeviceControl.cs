@@ -37,7 +37,6 @@ namespace BradeVel.BaseClasses.EditDriver
 			m_btSep.Name = "BtnSep";
 			m_btSep.SetBounds(164, 7, 24, 23);
 			m_btSep.Text = ".";
-			m_btSep.Click += new EventHandler(this.Sep_Click);
 			Controls.Add(m_cbDevice);
 			Controls.Add(m_tbAddress);
 			Controls.Add(m_btSep);
@@ -80,11 +79,6 @@ namespace BradeVel.BaseClasses.EditDriver
 			m_cbDevice.Text = m_strDevice;
 			m_tbAddress.Text = m_strAddress;
 			return Regex.IsMatch(m_strAddress, "^[0-9]+") ? 0 : 1;
-		}
-
-		private void Sep_Click(object sender, EventArgs e)
-		{
-			m_tbAddress.SelectedText = m_btSep.Text;
 		}
 	}
 }
