@@ -49,11 +49,10 @@ namespace BradeVel.Drivers.MELRORIX_MODS.Example
 		private void NewPanel(int iGroup)
 		{
 			IDriverControl ctrl = m_Driver.NewGUI(DRIVER_ID, m_arrGroups[iGroup]);
-			ushort usModel = (ushort)m_Driver.InQuiry(DRIVER_ID, "[node],model");
 
 			ctrl.DoDataExchange(false);
 			if (ctrl is DeviceControl)
-				((DeviceControl)ctrl).ControlInitialize(m_arrGroups[iGroup], usModel, "");
+				((DeviceControl)ctrl).ControlInitialize(m_arrGroups[iGroup], (ushort)m_Driver.InQuiry(DRIVER_ID, "[node],model"), "");
 			m_tcGroups.TabPages[iGroup].Controls.Clear();
 			m_tcGroups.TabPages[iGroup].Controls.Add((Control)ctrl);
 			m_arrPanels[iGroup] = ctrl;
