@@ -243,6 +243,7 @@ namespace BradeVel.Drivers.MELRORIX_MODS
 
 			SignalName sn = new SignalName(this);
 			sn.ShowDialog();
+			sn.Dispose();
 		}
 	}
 }

@@ -85,8 +85,8 @@ namespace BradeVel.Drivers.MELRORIX_MODS
 		public override object GetPropertySummary(uint DriverID, string strKey)
 		{
 			BradeVel.BaseClasses.EditDriver.DriverControl guictl = null;
-			// A throwaway panel is built only to read its summary. Keys other than these two give
-			// null.
+			// A throwaway panel is built only to read its summary, and disposed after. Keys other
+			// than these two give null.
 			switch (strKey)
 			{
 				case "[node,summary]":
@@ -102,7 +102,8 @@ namespace BradeVel.Drivers.MELRORIX_MODS
 			if (guictl == null)
 				return null;
 
-			return guictl.GetSummary();
+			using (guictl)
+				return guictl.GetSummary();
 		}
 #endregion
 

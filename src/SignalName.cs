@@ -276,9 +276,10 @@ namespace BradeVel.Drivers.MELRORIX_MODS
 		//******************************************
 		public void AddDeviceList(string strAddress, string strInfo)
 		{
-			// Addresses are padded to 12 so the info column lines up. SelectedIndexChange recovers
-			// the address by cutting at the first space, so an address must not contain a space.
-			string strListInfo = strAddress.PadRight(12);
+			// Addresses are padded to 12 so the info column lines up, and a longer address still
+			// gets one space. SelectedIndexChange recovers the address by cutting at the first
+			// space, so an address must not contain a space.
+			string strListInfo = strAddress.PadRight(11) + " ";
 			strListInfo += strInfo;
 
 			lbSignalName.Items.Add(strListInfo);
