@@ -31,11 +31,10 @@ namespace BradeVel.Drivers.MELRORIX_MODS
 			// Set the appropriate group for the Get/SetGroupValue function
 			Group = "guimachinesio";
 			int i=0;
-			string str, strKeepSeries, strKeySeries;
-			string strNameSpace = String.Format("{0}.String", this.GetType().Namespace);
-			ResourceManager rm = new ResourceManager(strNameSpace, Assembly.GetExecutingAssembly());
+			string strKeySeries;
+			string strResName = String.Format("{0}.String", this.GetType().Namespace);
+			ResourceManager rm = new ResourceManager(strResName, Assembly.GetExecutingAssembly());
 				
-			i=0;
 			// The loop must stay at 12 items. Each combo index is saved as the matching code "00"
 			// to "11" in DoDataExchange, and the model number is later used as an index into the
 			// 12 file names in DeviceControl.
@@ -44,13 +43,11 @@ namespace BradeVel.Drivers.MELRORIX_MODS
 				strKeySeries = String.Format("Series{0}", i);
 				// A missing "SeriesN" resource returns null, and adding null to the combo items
 				// throws.
-				strKeepSeries = rm.GetString(strKeySeries);
-				cbSeries.Items.Add(strKeepSeries);
+				cbSeries.Items.Add(rm.GetString(strKeySeries));
 				i++;
 			}
 
-			str = rm.GetString("ModelMsg");
-			lbModelMsg.Text = str;
+			lbModelMsg.Text = rm.GetString("ModelMsg");
 
 			// Figure out title names for prevtitle and nexttitle
 			m_TitleTbl[String.Format("[node],{0}", "model")]= lbSeries.Text;
