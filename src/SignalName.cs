@@ -28,7 +28,7 @@ namespace BradeVel.Drivers.MELRORIX_MODS
 
 		private System.IO.StreamReader m_SReader;
 
-		private DeviceControl m_DeviceControl = new DeviceControl();
+		private DeviceControl m_DeviceControl;
 
 		private System.Windows.Forms.ListBox lbSignalName;
 		private System.Windows.Forms.TextBox tbSearch;
@@ -403,13 +403,13 @@ namespace BradeVel.Drivers.MELRORIX_MODS
 			if (lbSignalName.SelectedIndex < 0)
 				return;
 
-			int iTabIndex;
+			int iSpaceIndex;
 			string strAddress;
 			string strSubAddr;
 
 			strAddress = lbSignalName.SelectedItem.ToString();
-			iTabIndex = strAddress.IndexOf(" ", 0);
-			strAddress = strAddress.Substring(0, iTabIndex);
+			iSpaceIndex = strAddress.IndexOf(" ", 0);
+			strAddress = strAddress.Substring(0, iSpaceIndex);
 
 			if (m_DeviceControl.m_bBitFlag == false)
 			{	//ビット型デバイス以外の場合
