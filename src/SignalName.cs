@@ -585,25 +585,19 @@ namespace BradeVel.Drivers.MELRORIX_MODS
 		//****************************ウィンドウサイズ変更時処理**********************
 		private void ReferenceSizeChange(object sender, System.EventArgs e)
 		{
-			Point basepoint = this.Location;
-
 			Point p_tbsearch = tbSearch.Location;
-			// The basepoint terms cancel, so each control moves by the change in form size since
-			// the last resize. For example, a height change from 300 to 340 moves it down 40.
-			Point tbsearchpoint = new Point(basepoint.X + p_tbsearch.X - basepoint.X, basepoint.Y + p_tbsearch.Y - basepoint.Y + this.Height - m_iWindowHeight);
-			tbSearch.Location = tbsearchpoint;
+			// Each control moves by the change in form size since the last resize. For example, a
+			// height change from 300 to 340 moves it down 40.
+			tbSearch.Location = new Point(p_tbsearch.X, p_tbsearch.Y + this.Height - m_iWindowHeight);
 
 			Point p_btselect = btSelect.Location;
-			Point btselectpoint = new Point(basepoint.X + p_btselect.X - basepoint.X, basepoint.Y + p_btselect.Y - basepoint.Y + this.Height - m_iWindowHeight);
-			btSelect.Location = btselectpoint;
+			btSelect.Location = new Point(p_btselect.X, p_btselect.Y + this.Height - m_iWindowHeight);
 
 			Point p_btsearch = btSearch.Location;
-			Point btsearchpoint = new Point(basepoint.X + p_btsearch.X - basepoint.X + this.Width - m_iWindowWidth, basepoint.Y + p_btsearch.Y - basepoint.Y + this.Height - m_iWindowHeight);
-			btSearch.Location = btsearchpoint;
+			btSearch.Location = new Point(p_btsearch.X + this.Width - m_iWindowWidth, p_btsearch.Y + this.Height - m_iWindowHeight);
 
 			Point p_btcancel = btCancel.Location;
-			Point btcancelpoint = new Point(basepoint.X + p_btcancel.X - basepoint.X + this.Width - m_iWindowWidth, basepoint.Y + p_btcancel.Y - basepoint.Y + this.Height - m_iWindowHeight);
-			btCancel.Location = btcancelpoint;
+			btCancel.Location = new Point(p_btcancel.X + this.Width - m_iWindowWidth, p_btcancel.Y + this.Height - m_iWindowHeight);
 						
 			lbSignalName.Width = lbSignalName.Width + this.Width - m_iWindowWidth;
 			lbSignalName.Height = lbSignalName.Height + this.Height - m_iWindowHeight;
