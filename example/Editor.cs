@@ -1,4 +1,4 @@
-// The start: does the editor's part, and no more, through the driver's DriverProperty.
+// Example: does the editor's part, and no more, through the driver's DriverProperty.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,7 +15,7 @@ namespace BradeVel.Drivers.MELRORIX_MODS.Example
 		private static string[] m_arrGroups = new string[] {"guiportsio", "guimachinesio", "guibitdevice", "guiworddevice", "guidsystemdevice"};
 
 		private BradeVel.BaseClasses.EditDriver.DriverProperty m_Driver = new BradeVel.Drivers.MELRORIX_MODS.DriverProperty();
-		private IDriverControl[] m_arrPanels = new IDriverControl[5];
+		private IDriverControl[] m_arrPanels = new IDriverControl[m_arrGroups.Length];
 		private TabControl m_tcGroups = new TabControl();
 		private TextBox m_tbSummary = new TextBox();
 

@@ -7,7 +7,7 @@ using BradeVel.BaseClasses.EditDriver;
 namespace BradeVel.Drivers.MELRORIX_MODS.Tests
 {
 	/// <summary>
-	/// The driver's jobs, through its DriverProperty as the editor joins it.
+	/// The driver's panels and settings, through its DriverProperty as the editor uses it.
 	/// </summary>
 	public class DriverTests
 	{

@@ -25,7 +25,7 @@ namespace BradeVel.BaseClasses.EditDriver
 			new string[] {"0", "1", "2"},
 			m_arrItems[4]};
 
-		private ComboBox[] m_arrCombos = new ComboBox[5];
+		private ComboBox[] m_arrCombos = new ComboBox[m_arrKeys.Length];
 
 		public PortControl()
 		{
